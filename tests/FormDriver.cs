@@ -1,0 +1,52 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace EvdaRio.Tests{
+    // Opens the program's window as Main does and drives it through its controls.
+    public static class FormDriver{
+        public static readonly string Settings = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "UserSetting.txt";
+
+        public static EvdaRio Open(){
+            EvdaRio form = new EvdaRio();
+            form.Show();
+            Pump(200);
+            return form;
+        }
+
+        public static T Find<T>(this Form form, string name) where T : Control{
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(this Form form, string name){
+            form.Find<Button>(name).PerformClick();
+            Pump(50);
+        }
+
+        public static void Pump(int ms){
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < ms){
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        public static void WaitUntil(Func<bool> done, int ms = 5000){
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!done()){
+                Assert.True(watch.ElapsedMilliseconds < ms, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+
+        public static object Field(this Form form, string name){
+            return typeof(EvdaRio).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+    }
+}
