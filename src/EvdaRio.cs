@@ -190,7 +190,7 @@ namespace EvdaRio{
         }
         /// <summary>
         /// The combo box is rebound only when the port list changed in length or in any entry.
-        /// Rebinding changes the selection, which fires TextChanged and starts a reconnect.
+        /// Rebinding changes the selection, which fires SelectedIndexChanged and starts a reconnect.
         /// </summary>
         private void UpDatacbComList(){
             string[] OldComList = (string[])cbComList.DataSource;
@@ -339,14 +339,14 @@ namespace EvdaRio{
             InitializeComponent();
         }
         private void EvdaRio_Load(object sender, System.EventArgs e){
-            ReadSettings();
-            cbPort.SelectedIndex = 0;
             cbBaudRateList.DataSource = GetRautBitsList();
             cbParityList.DataSource = GetParityList();
             cbDataBitsList.DataSource = GetDataBitsList();
             cbStopBitsList.DataSource = GetStopBitsList();
             cbStopBitsList.SelectedIndex = 2;
             cbBaudRateList.SelectedIndex = 6;
+            ReadSettings();
+            cbPort.SelectedIndex = 0;
             DataReceived += new NetEvent.DataReceivedHandler(Configer_DataReceived);
             EventDataSend += new NetEvent.DataSendHandler(DataSender_EventDataSend);
         }
@@ -617,6 +617,8 @@ namespace EvdaRio{
                 if (tempstr.Length > 2) Baudrate = tempstr[1];
                 tempstr = list.Split(new string[] { "<DataBits_Start>", "<DataBits_End>" }, StringSplitOptions.None);
                 if (tempstr.Length > 2) DataBits = tempstr[1];
+                tempstr = list.Split(new string[] { "<Parity_Start>", "<Parity_End>" }, StringSplitOptions.None);
+                if (tempstr.Length > 2) Parity = tempstr[1];
                 tempstr = list.Split(new string[] { "<StopBits_Start>", "<StopBits_End>" }, StringSplitOptions.None);
                 if (tempstr.Length > 2) StopBits = tempstr[1];
                 tempstr = list.Split(new string[] { "<Handshake_Start>", "<Handshake_End>" }, StringSplitOptions.None);

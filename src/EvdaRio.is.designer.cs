@@ -382,7 +382,7 @@ namespace EvdaRio
             this.cbBaudRateList.Name = "cbBaudRateList";
             this.cbBaudRateList.Size = new System.Drawing.Size(84, 20);
             this.cbBaudRateList.TabIndex = 16;
-            this.cbBaudRateList.TextChanged += new System.EventHandler(this.cbBaudRateList_TextChanged);
+            this.cbBaudRateList.SelectedIndexChanged += new System.EventHandler(this.cbBaudRateList_TextChanged);
             // 
             // lbBaudRateList
             // 
@@ -411,7 +411,7 @@ namespace EvdaRio
             this.cbComList.Size = new System.Drawing.Size(69, 20);
             this.cbComList.TabIndex = 14;
             this.cbComList.DropDown += new System.EventHandler(this.cbComList_DropDown);
-            this.cbComList.TextChanged += new System.EventHandler(this.cbComList_TextChanged);
+            this.cbComList.SelectedIndexChanged += new System.EventHandler(this.cbComList_TextChanged);
             // 
             // groupBox3
             // 

@@ -12,7 +12,11 @@ namespace EvdaRio.Tests{
     public static class FormDriver{
         public static readonly string Settings = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "UserSetting.txt";
 
-        public static EvdaRio Open(){
+        public static readonly string Run = Environment.GetEnvironmentVariable("EVDARIO_RUN");
+
+        // A start with the settings file as the test left it; with no file unless keepSettings
+        public static EvdaRio Open(bool keepSettings = false){
+            if (!keepSettings) File.Delete(Settings);
             EvdaRio form = new EvdaRio();
             form.Show();
             Pump(200);
@@ -23,7 +27,7 @@ namespace EvdaRio.Tests{
             return (T)form.Controls.Find(name, true)[0];
         }
 
-        public static void Click(this Form form, string name){
+        public static void Press(this Form form, string name){
             form.Find<Button>(name).PerformClick();
             Pump(50);
         }
@@ -43,6 +47,20 @@ namespace EvdaRio.Tests{
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(5);
             }
+        }
+
+        // The port is open when the state dot is green: the button then reads 关闭端口
+        public static void WaitForPort(this Form form, bool open){
+            WaitUntil(() => !(bool)form.Field("ConnetingState") && form.Find<Button>("btOpen_Close_Port").Text == (open ? "关闭端口" : "打开端口"));
+        }
+
+        public static void Send(this Form form, string text){
+            form.Find<RichTextBox>("rtSend").Text = text;
+            form.Press("btSend");
+        }
+
+        public static object Call(this Form form, string name, params object[] args){
+            return typeof(EvdaRio).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
         public static object Field(this Form form, string name){

@@ -11,7 +11,7 @@ namespace EvdaRio.Tests{
             File.WriteAllText(FormDriver.Settings, "<IpAddress_Start>10.1.2.3<IpAddress_End>\r\n<Handshake_Start>2<Handshake_End>\r\n"
                 + "<AutoTimerNum_Start>250<AutoTimerNum_End>\r\n<StopAfterNum_Start>7<StopAfterNum_End>\r\n"
                 + "<ShortConnectNum_Start>30<ShortConnectNum_End>\r\n<OpenFile_Start>/tmp/a.bin;/tmp/b.bin;<OpenFile_End>\r\n");
-            EvdaRio form = FormDriver.Open();
+            EvdaRio form = FormDriver.Open(true);
             ComboBox ports = form.Find<ComboBox>("cbPort");
             Assert.Equal(new object[] { "串口", "并口", "USB口", "网口", "驱动" }, ports.Items.Cast<object>().ToArray());
             Assert.Equal("串口", ports.Text);
@@ -27,6 +27,40 @@ namespace EvdaRio.Tests{
             File.Delete(FormDriver.Settings);
             form = FormDriver.Open();
             Assert.True(File.Exists(FormDriver.Settings));
+            form.Close();
+        }
+    
+        // J2: what closing writes comes back on the next start, the serial settings included
+        [Fact]
+        public void SettingsWrittenOnCloseComeBack(){
+            EvdaRio form = FormDriver.Open();
+            // a pty takes other data bits and parity only while closed
+            form.WaitForPort(true);
+            form.Press("btOpen_Close_Port");
+            string[] ip = { "tbIPaddresss1", "tbIPaddresss2", "tbIPaddresss3", "tbIPaddresss4" };
+            for (int i = 0; i < 4; i++) form.Find<TextBox>(ip[i]).Text = (i + 11).ToString();
+            form.Find<ComboBox>("cbBaudRateList").Text = "115200";
+            form.Find<ComboBox>("cbDataBitsList").Text = "7";
+            form.Find<ComboBox>("cbParityList").Text = "Even";
+            form.Find<ComboBox>("cbStopBitsList").Text = "Two";
+            form.Find<ComboBox>("cbFlowCtrlList").SelectedIndex = 1;
+            form.Find<TextBox>("tbSendPeriod").Text = "321";
+            form.Find<NumericUpDown>("nud_StopAfterNum").Value = 4;
+            form.Find<NumericUpDown>("nud_ShortConnect").Value = 55;
+            form.Find<TextBox>("tbOpenFileName").Text = "/tmp/x.bin;";
+            form.Close();
+
+            form = FormDriver.Open(true);
+            Assert.Equal(new[] { "11", "12", "13", "14" }, ip.Select(n => form.Find<TextBox>(n).Text).ToArray());
+            Assert.Equal(new[] { "115200", "7", "Even", "Two" }, new[] { "cbBaudRateList", "cbDataBitsList", "cbParityList", "cbStopBitsList" }.Select(n => form.Find<ComboBox>(n).Text).ToArray());
+            Assert.Equal(1, form.Find<ComboBox>("cbFlowCtrlList").SelectedIndex);
+            Assert.Equal("321", form.Find<TextBox>("tbSendPeriod").Text);
+            Assert.Equal(4, form.Find<NumericUpDown>("nud_StopAfterNum").Value);
+            Assert.Equal(55, form.Find<NumericUpDown>("nud_ShortConnect").Value);
+            Assert.Equal("/tmp/x.bin;", form.Find<TextBox>("tbOpenFileName").Text);
+            form.WaitForPort(true);
+            System.IO.Ports.SerialPort port = (System.IO.Ports.SerialPort)form.Field("serialPort_GP");
+            Assert.Equal(new object[] { 115200, 7, System.IO.Ports.Parity.Even, System.IO.Ports.StopBits.Two }, new object[] { port.BaudRate, port.DataBits, port.Parity, port.StopBits });
             form.Close();
         }
     }
