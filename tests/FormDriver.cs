@@ -54,9 +54,44 @@ namespace EvdaRio.Tests{
             WaitUntil(() => !(bool)form.Field("ConnetingState") && form.Find<Button>("btOpen_Close_Port").Text == (open ? "关闭端口" : "打开端口"));
         }
 
+        // 网口 at 127.0.0.1, typed into the four IP boxes, and the printer's port
+        public static void UseNetwork(this Form form, int port){
+            form.Find<ComboBox>("cbPort").SelectedIndex = 3;
+            string[] ip = { "127", "0", "0", "1" };
+            for (int i = 0; i < 4; i++) form.Find<TextBox>("tbIPaddresss" + (i + 1)).Text = ip[i];
+            form.Find<NumericUpDown>("numUD_NetPort").Value = port;
+            Pump(50);
+        }
+
         public static void Send(this Form form, string text){
             form.Find<RichTextBox>("rtSend").Text = text;
             form.Press("btSend");
+        }
+
+        // Raises a control's event as the user's action would (OnClick, OnKeyPress, OnDropDown)
+        public static void Raise(Control control, string method, EventArgs e){
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            Pump(50);
+        }
+
+        // Runs an action that opens a message box, closes the box and gives back its text
+        public static string CloseMessageBox(Action action){
+            string text = null;
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => {
+                foreach (Form open in Application.OpenForms){
+                    FieldInfo message = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (message == null) continue;
+                    text = (string)message.GetValue(open);
+                    open.Close();
+                    timer.Stop();
+                    return;
+                }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            return text;
         }
 
         public static object Call(this Form form, string name, params object[] args){
