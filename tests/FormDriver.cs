@@ -51,6 +51,7 @@ namespace EvdaRio.Tests{
 
         // The port is open when the state dot is green: the button then reads 关闭端口
         public static void WaitForPort(this Form form, bool open){
+            Pump(100);
             WaitUntil(() => !(bool)form.Field("ConnetingState") && form.Find<Button>("btOpen_Close_Port").Text == (open ? "关闭端口" : "打开端口"));
         }
 
