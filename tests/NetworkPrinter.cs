@@ -43,6 +43,7 @@ namespace EvdaRio.Tests{
                 NetworkStream stream = client.GetStream();
                 for (int n; (n = stream.Read(buffer, 0, buffer.Length)) > 0;)
                     lock (received) received.Write(buffer, 0, n);
+                client.Close();
             }
             catch (Exception) { }
         }
