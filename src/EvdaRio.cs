@@ -1064,10 +1064,10 @@ namespace EvdaRio{
             if (m_ReceNum > ReceMaxNun){//接收超出缓冲量上限 
                 ReceOut = true;
                 int tempnunm = m_ReceNum;
-                while (tempnunm - ReceMaxNun > ReceMaxNun) { }
-                // Copies the newest tempnunm bytes, counting back from the end of the incoming
-                // block: index ii takes ReceData[revnum1 - (tempnunm - 1 - ii) - 1]. When tempnunm
-                // is larger than revnum1, the source index goes below zero.
+                while (tempnunm > ReceMaxNun) tempnunm -= (int)ReceMaxNun;
+                // Copies the newest tempnunm bytes, the part of the incoming block past the
+                // limit, counting back from its end: index ii takes
+                // ReceData[revnum1 - (tempnunm - 1 - ii) - 1].
                 for (int ii = tempnunm - 1; ii >= 0; ii--) ReceData_Save[ii] = ReceData[revnum1 - (tempnunm - 1 - ii) - 1];
                 m_ReceNum = tempnunm;
             }
@@ -1339,12 +1339,12 @@ namespace EvdaRio{
             byte[] DataBuffer;
             string str = "";
             str = rtSend.Text;
-            if (rbString.Checked){
+            if (!rbHex.Checked){
                 // This allocation is replaced right away by GetBytes, which sets the real length
                 // for multi-byte characters.
                 DataBuffer = new byte[str.Length];
-                //编码转化
-                DataBuffer = System.Text.Encoding.Default.GetBytes(str);
+                //编码转化 文本、Default、gb2312、SHIFT-JIS 与 HEX 同组，选中哪个就用哪个编码
+                DataBuffer = (rb_GB2312.Checked ? Encoding.GetEncoding("gb2312") : rb_shift_jis.Checked ? Encoding.GetEncoding("shift_jis") : System.Text.Encoding.Default).GetBytes(str);
                 // Each LF (10) gets a CR (13) in front of it. A RichTextBox stores line breaks as
                 // a bare LF, so this sends CR LF.
                 foreach (byte temp in DataBuffer){

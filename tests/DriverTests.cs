@@ -8,7 +8,7 @@ using Xunit;
 namespace EvdaRio.Tests{
     public class DriverTests{
         static string Cups(string command, string arguments){
-            ProcessStartInfo info = new ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            ProcessStartInfo info = new ProcessStartInfo(command, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             using (Process process = Process.Start(info)){
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
