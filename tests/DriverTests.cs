@@ -33,16 +33,14 @@ namespace EvdaRio.Tests{
                     form.Press("btSend");
                     FormDriver.WaitUntil(() => printer.Connections.Count == 2 && printer.Received.Length == 10, 20000);
                     form.WaitForPort(false);
-                    form.Press("btOpen_Close_Port");
-                    form.WaitForPort(true);
+                    form.PressPortButton(true);
                     form.Press("btSend");
                     FormDriver.WaitUntil(() => printer.Connections.Count == 3 && printer.Received.Length == 15, 20000);
                     Assert.Equal("job\r\njob\r\njob\r\n", Encoding.ASCII.GetString(printer.Received));
 
                     // a printer that is no longer installed
                     Cups("lpadmin", "-x EvdaRioTest");
-                    form.Press("btOpen_Close_Port");
-                    form.WaitForPort(false);
+                    form.PressPortButton(false);
                     form.Close();
                 }
                 finally{

@@ -55,6 +55,12 @@ namespace EvdaRio.Tests{
             WaitUntil(() => !(bool)form.Field("ConnetingState") && form.Find<Button>("btOpen_Close_Port").Text == (open ? "关闭端口" : "打开端口"));
         }
 
+        // 打开端口 / 关闭端口, then the dot showing the port open or closed
+        public static void PressPortButton(this Form form, bool open){
+            form.Press("btOpen_Close_Port");
+            form.WaitForPort(open);
+        }
+
         // 网口 at 127.0.0.1, typed into the four IP boxes, and the printer's port
         public static void UseNetwork(this Form form, int port){
             form.Find<ComboBox>("cbPort").SelectedIndex = 3;

@@ -13,8 +13,7 @@ namespace EvdaRio.Tests{
             using (NetworkPrinter printer = new NetworkPrinter()){
                 EvdaRio form = FormDriver.Open();
                 form.UseNetwork(printer.Port);
-                form.Press("btOpen_Close_Port");
-                form.WaitForPort(true);
+                form.PressPortButton(true);
                 form.Send("a\nb");
                 Assert.Equal("a\r\nb", Encoding.ASCII.GetString(printer.WaitFor(4)));
 
@@ -25,11 +24,9 @@ namespace EvdaRio.Tests{
                 // Mono let a pending read see a closed client as connected now and then: close it often
                 BindingList<SocketLib.Model.MyTCPClient> clients = (BindingList<SocketLib.Model.MyTCPClient>)form.Field("lstClient");
                 for (int i = 0; i < 15; i++){
-                    form.Press("btOpen_Close_Port");
-                    form.WaitForPort(false);
+                    form.PressPortButton(false);
                     Assert.Empty(clients);
-                    form.Press("btOpen_Close_Port");
-                    form.WaitForPort(true);
+                    form.PressPortButton(true);
                 }
                 form.Close();
                 FormDriver.Pump(300);
@@ -44,8 +41,7 @@ namespace EvdaRio.Tests{
             using (NetworkPrinter printer = new NetworkPrinter()){
                 EvdaRio form = FormDriver.Open();
                 form.UseNetwork(printer.Port);
-                form.Press("btOpen_Close_Port");
-                form.WaitForPort(true);
+                form.PressPortButton(true);
                 FormDriver.WaitUntil(() => printer.Connections.Count == 1);
                 printer.Connections[0].Close();
                 BindingList<SocketLib.Model.MyTCPClient> clients = (BindingList<SocketLib.Model.MyTCPClient>)form.Field("lstClient");

@@ -23,11 +23,6 @@ namespace EvdaRio.Tests{
             printer.Dispose();
         }
 
-        void Open(){
-            form.Press("btOpen_Close_Port");
-            form.WaitForPort(true);
-        }
-
         void Reply(string text){
             FormDriver.WaitUntil(() => printer.Connections.Count > 0);
             printer.Connections.Last().GetStream().Write(Encoding.ASCII.GetBytes(text), 0, text.Length);
@@ -63,7 +58,7 @@ namespace EvdaRio.Tests{
         // J9: Default, gb2312 and SHIFT-JIS each encode the text
         [Fact]
         public void EncodingChoiceAppliesToTextSends(){
-            Open();
+            form.PressPortButton(true);
             List<byte> expected = new List<byte>();
             foreach (var choice in new[] { Tuple.Create("rb_GB2312", Encoding.GetEncoding("gb2312")), Tuple.Create("rb_shift_jis", Encoding.GetEncoding("shift_jis")), Tuple.Create("rb_Default", Encoding.Default) }){
                 form.Find<RadioButton>(choice.Item1).Checked = true;
@@ -87,7 +82,7 @@ namespace EvdaRio.Tests{
         // J11: N copies with short-connect, each on a connection of its own, then the buttons come back
         [Fact]
         public void AutoSendStopsAfterCopiesClosingEachTime(){
-            Open();
+            form.PressPortButton(true);
             form.Find<TextBox>("tbSendPeriod").Text = "50";
             form.Find<CheckBox>("cbx_StopAfterNum").Checked = true;
             form.Find<NumericUpDown>("nud_StopAfterNum").Value = 3;
@@ -160,7 +155,7 @@ namespace EvdaRio.Tests{
         // J13: the count, HEX显示 both ways, 清除接收区 and 清除发送区, and the view past ReceMaxNun
         [Fact]
         public void ReceiveViewShowsHexClearsAndKeepsNewestPastLimit(){
-            Open();
+            form.PressPortButton(true);
             RichTextBox view = form.Find<RichTextBox>("rtRev");
             Reply("AB");
             FormDriver.WaitUntil(() => view.Text == "AB");
@@ -210,7 +205,7 @@ namespace EvdaRio.Tests{
         // J15: the public send calls use their encoding
         [Fact]
         public void PublicSendCallsUseTheirEncoding(){
-            Open();
+            form.PressPortButton(true);
             form.SendData2Printer("中文");
             form.SendUTF8toPrinter("中文");
             form.SendGb2312toPrinter("中文");

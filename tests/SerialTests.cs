@@ -19,10 +19,8 @@ namespace EvdaRio.Tests{
             EvdaRio form = FormDriver.Open();
             Assert.Equal(Path.Combine(FormDriver.Run, "COM1"), form.Find<ComboBox>("cbComList").Text);
             form.WaitForPort(true);
-            form.Press("btOpen_Close_Port");
-            form.WaitForPort(false);
-            form.Press("btOpen_Close_Port");
-            form.WaitForPort(true);
+            form.PressPortButton(false);
+            form.PressPortButton(true);
 
             long before = new FileInfo(Record).Length;
             form.Send("AB\nC");
@@ -35,8 +33,7 @@ namespace EvdaRio.Tests{
             FormDriver.WaitUntil(() => { form.Call("serialPort_GP_DataReceived", null, null); return form.Find<RichTextBox>("rtRev").Text == "OK"; });
             Assert.Equal("2", form.Find<Label>("lbReceNum").Text);
 
-            form.Press("btOpen_Close_Port");
-            form.WaitForPort(false);
+            form.PressPortButton(false);
             form.Close();
         }
 

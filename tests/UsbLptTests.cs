@@ -27,10 +27,8 @@ namespace EvdaRio.Tests{
             form.Find<ComboBox>("cbPort").SelectedIndex = 1;
             Assert.Equal(new[] { "LPT1" }, (string[])form.Find<ComboBox>("cbComList").DataSource);
             FormDriver.WaitUntil(() => !(bool)form.Field("ConnetingState"));
-            if (form.Find<Button>("btOpen_Close_Port").Text == "关闭端口") form.Press("btOpen_Close_Port");
-            form.WaitForPort(false);
-            form.Press("btOpen_Close_Port");
-            form.WaitForPort(true);
+            if (form.Find<Button>("btOpen_Close_Port").Text == "关闭端口") form.PressPortButton(false);
+            form.PressPortButton(true);
             form.Send("lpt\n");
             Assert.Equal("lpt\r\n", File.ReadAllText(Path.Combine(folder, "LPT1")));
             form.Close();
@@ -59,8 +57,7 @@ namespace EvdaRio.Tests{
             read.PerformClick();
             Assert.Equal("REPLY", form.Find<RichTextBox>("rtRev").Text);
 
-            form.Press("btOpen_Close_Port");
-            form.WaitForPort(false);
+            form.PressPortButton(false);
             Assert.False(read.Visible);
             form.Close();
         }
