@@ -34,9 +34,7 @@ namespace EvdaRio.Tests{
         [Fact]
         public void SettingsWrittenOnCloseComeBack(){
             EvdaRio form = FormDriver.Open();
-            // a pty takes other data bits and parity only while closed
             form.WaitForPort(true);
-            form.Press("btOpen_Close_Port");
             string[] ip = { "tbIPaddresss1", "tbIPaddresss2", "tbIPaddresss3", "tbIPaddresss4" };
             for (int i = 0; i < 4; i++) form.Find<TextBox>(ip[i]).Text = (i + 11).ToString();
             form.Find<ComboBox>("cbBaudRateList").Text = "115200";
