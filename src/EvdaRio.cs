@@ -245,7 +245,7 @@ namespace EvdaRio{
                 OldComList = (string[])cbComList.DataSource;
                 // When the list is empty, the text is cleared so no stale port name is left on
                 // screen.
-                if (OldComList.Length == 0 || OldComList == null) cbComList.Text = "";
+                if (OldComList == null || OldComList.Length == 0) cbComList.Text = "";
             }
         }
 

@@ -28,6 +28,22 @@ namespace EvdaRio.Tests{
             form = FormDriver.Open();
             Assert.True(File.Exists(FormDriver.Settings));
             form.Close();
+
+            // a device map with no serial port: the start shows an empty list
+            string com1;
+            using (Microsoft.Win32.RegistryKey map = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", true)){
+                com1 = (string)map.GetValue(@"\Device\Serial0");
+                map.DeleteValue(@"\Device\Serial0");
+            }
+            try{
+                form = FormDriver.Open();
+                Assert.Equal("", form.Find<ComboBox>("cbComList").Text);
+                form.Close();
+            }
+            finally{
+                using (Microsoft.Win32.RegistryKey map = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM", true))
+                    map.SetValue(@"\Device\Serial0", com1);
+            }
         }
     
         // J2: what closing writes comes back on the next start, the serial settings included
