@@ -865,22 +865,24 @@ namespace EvdaRio{
         }
         #region 1物理数据传输函数
         /// <summary>
-        /// Async read loop for one TCP client. A zero-length read means the peer closed the
-        /// connection: the client is disconnected and removed. Any other length re-arms BeginRead
-        /// on the same shared buffer.
+        /// Async read loop for one TCP client. A zero-length read or a reset means the peer closed
+        /// the connection: the client is disconnected and removed. Any other length re-arms
+        /// BeginRead on the same shared buffer.
         /// </summary>
         private void TCPCallBack(System.IAsyncResult ar){
             MyTCPClient myClient = (MyTCPClient)ar.AsyncState;
             if (myClient.NetWork.Connected){
                 NetworkStream ns = myClient.NetWork.GetStream();
-                //读取接受数据
-                byte[] buffer = new byte[ns.EndRead(ar)];
+                //读取接受数据 对方重置连接时按断开处理
+                byte[] buffer = new byte[0];
+                try { buffer = new byte[ns.EndRead(ar)]; }
+                catch (IOException) { }
                 Array.Copy(myClient.buffer, buffer, buffer.Length);
                 if (buffer.Length != 0){
                     if (DataReceived != null){
-                        // DataReceived is invoked asynchronously, so RevAppend runs on a
-                        // thread-pool thread, not the socket callback thread.
-                        DataReceived.BeginInvoke((string)myClient.Name, buffer, null, null);
+                        // DataReceived is queued to the UI thread, so RevAppend takes the blocks
+                        // one at a time and in the order they arrived.
+                        this.BeginInvoke(DataReceived, (string)myClient.Name, buffer);
                     }
                     // The read is re-armed only after the copy above. Re-arming first would let
                     // the next read overwrite bytes not yet copied.

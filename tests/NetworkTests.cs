@@ -49,6 +49,12 @@ namespace EvdaRio.Tests{
 
                 FormDriver.Raise(form.Find<PictureBox>("pic2120State"), "OnClick", EventArgs.Empty);
                 FormDriver.WaitUntil(() => clients.Count == 1);
+
+                // the printer resetting the connection: the same, and the program goes on
+                FormDriver.WaitUntil(() => printer.Connections.Count == 2);
+                printer.Connections[1].Client.LingerState = new System.Net.Sockets.LingerOption(true, 0);
+                printer.Connections[1].Client.Close();
+                FormDriver.WaitUntil(() => clients.Count == 0);
                 form.Close();
             }
         }
