@@ -64,6 +64,8 @@ namespace EvdaRio{
         [DllImport("imm32.dll", CharSet = CharSet.Auto)]
         public static extern IntPtr ImmGetContext(IntPtr hwnd);
         [DllImport("imm32.dll", CharSet = CharSet.Auto)]
+        public static extern Boolean ImmReleaseContext(IntPtr hwnd, IntPtr himc);
+        [DllImport("imm32.dll", CharSet = CharSet.Auto)]
         public static extern Boolean ImmSetOpenStatus(IntPtr himc, Boolean b);
         [DllImport("imm32.dll", CharSet = CharSet.Auto)]
         public static extern Boolean ImmGetOpenStatus(IntPtr himc);
@@ -94,6 +96,7 @@ namespace EvdaRio{
                         ImmSimulateHotKey(this.Handle, IME_CHOTKEY_SHAPE_TOGGLE);
                 }
             }
+            ImmReleaseContext(this.Handle, imc);
         }
         #endregion
         #region 串口
@@ -492,7 +495,7 @@ namespace EvdaRio{
         public string HexStrToString(string[] str){
             string Hexstr = "";
             byte[] mybyte = HexStrToByte(str);
-            foreach (byte byte1 in mybyte) Hexstr += byte1.ToString();
+            Hexstr = DefaultByteToString(mybyte);
             return Hexstr;
         }
         //Stream-byte[]
@@ -533,7 +536,7 @@ namespace EvdaRio{
         private string[] GetComList(){
             // Serial ports are listed from the SERIALCOMM registry values. A missing key makes
             // this return null, and UpDatacbComList shows an empty list in that case.
-            Microsoft.Win32.RegistryKey keyCom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE").OpenSubKey("DEVICEMAP").OpenSubKey("SERIALCOMM");
+            Microsoft.Win32.RegistryKey keyCom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
             if (keyCom == null) return null;
             string[] sSubKeys = keyCom.GetValueNames();
             string[] names = new string[sSubKeys.Length];
@@ -544,7 +547,7 @@ namespace EvdaRio{
         }
         //获取注册表并口名称
         private string[] GetLptList(){
-            Microsoft.Win32.RegistryKey keyCom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey("HARDWARE").OpenSubKey("DEVICEMAP").OpenSubKey("PARALLEL PORTS");
+            Microsoft.Win32.RegistryKey keyCom = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\PARALLEL PORTS");
             if (keyCom == null) return null;
             string[] sSubKeys = keyCom.GetValueNames();
             string[] names = new string[sSubKeys.Length];
@@ -1289,6 +1292,8 @@ namespace EvdaRio{
                 // below.
                 if (tbSendPeriod.Text == ""){
                     MessageBox.Show("请输入时间");
+                    btSend.Enabled = true;
+                    btSendFile.Enabled = true;
                 }
                 else if (!timerSendAuto.Enabled) {
                     // The first manual send counts against the stop-after total. A total already
@@ -1579,6 +1584,8 @@ namespace EvdaRio{
             else{
                 if (tbSendPeriod.Text == ""){
                     MessageBox.Show("请输入时间");
+                    btSend.Enabled = true;
+                    btSendFile.Enabled = true;
                 }
                 else if (!timerSendAuto.Enabled){
                     if (cbx_StopAfterNum.Checked){

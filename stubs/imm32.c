@@ -3,6 +3,7 @@
 #include <stdint.h>
 
 intptr_t ImmGetContext(intptr_t hwnd) { return 0; }
+int ImmReleaseContext(intptr_t hwnd, intptr_t himc) { return 1; }
 int ImmGetOpenStatus(intptr_t himc) { return 0; }
 int ImmGetConversionStatus(intptr_t himc, int32_t *conversion, int32_t *sentence) { return 0; }
 int32_t ImmSimulateHotKey(intptr_t hwnd, int32_t hotkey) { return 0; }
