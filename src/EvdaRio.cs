@@ -894,7 +894,8 @@ namespace EvdaRio{
                 else//如果接受数据长度为0，表示断开连接
                 {
                     myClient.DisConnect();
-                    lstClient.Remove(myClient);
+                    // removed on the UI thread, where SendData and ClearSelf walk the list
+                    this.BeginInvoke(new Action(() => lstClient.Remove(myClient)));
                 }
             }
         }
