@@ -895,7 +895,7 @@ namespace EvdaRio{
                 {
                     myClient.DisConnect();
                     // removed on the UI thread, where SendData and ClearSelf walk the list
-                    this.BeginInvoke(new Action(() => lstClient.Remove(myClient)));
+                    this.BeginInvoke((MethodInvoker)(() => { lstClient.Remove(myClient); }));
                 }
             }
         }
