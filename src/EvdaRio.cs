@@ -1053,8 +1053,9 @@ namespace EvdaRio{
         #region 打印数据保存
         /// <summary>
         /// Saves received bytes and appends them to the receive box. Text mode decodes with gb2312,
-        /// and hex mode writes each byte as two digits plus a space. This is called from serial,
-        /// TCP and USB callbacks, so control updates are marshalled through Invoke.
+        /// and hex mode writes each byte as two digits plus a space. TCP blocks and USB reads come
+        /// on the UI thread; the serial receive event calls this from its own thread, so control
+        /// updates are marshalled through Invoke.
         /// </summary>
         private void RevAppend(byte[] ReceData, int DataLength){
             string Show_str = "";
